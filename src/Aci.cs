@@ -112,7 +112,7 @@ public class Aci : MonoBehaviour
 
         }
         // Once set, baslat stays true, so the countdown keeps running after release.
-        if (Input.GetKey(KeyCode.Mouse0))
+        if (Input.GetKey(KeyCode.Mouse0) && dead == false)
         {
             baslat = true;
 
